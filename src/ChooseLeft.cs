@@ -15,10 +15,10 @@ public class ChooseLeft : MonoBehaviour {
 	// То, что происходит при нажатии кнопки Лево
 	void OnMouseDown()
 	{
-		// Plays the click sound even while paused, unlike ChooseRight.
-		AudioSource.PlayClipAtPoint(click, Camera.main.transform.position);
 		if (!GameController.paused)
 		{ 
+			AudioSource.PlayClipAtPoint(click, Camera.main.transform.position);
+
 			// Если текущая птица первая в списке
 			if (GameController.selected <= 0)
 			{

@@ -99,8 +99,8 @@ public class GameController : MonoBehaviour
 	public int whatEndgame;
 	public int adsPlayOnce;
 	/// <summary>
-	/// Once a level opens this stays true for the rest of the process, so EndGame stops updating
-	/// the stored "Stars" best.
+	/// Set when a level opens, so EndGame does not update the stored "Stars" best for that run;
+	/// cleared when the scene starts.
 	/// </summary>
 	public static bool dontCount = false;
 	bool sendLevel = false;
@@ -170,6 +170,7 @@ public class GameController : MonoBehaviour
 		// Скрываем нужные объекты когда игра только запустилась
 		WaitTapExit = false;
 		NoStartGround = true;
+		dontCount = false;
 		// Highest valid index into Ponny; ChooseLeft and ChooseRight wrap selection around this
 		// value.
 		startSelected = Ponny.Length - 1;
@@ -209,8 +210,8 @@ public class GameController : MonoBehaviour
 			{
 				Destroy(fon);
 			}
-				// SelectorFon reads the static selectedFon, not FonRestart, so this restores
-				// whatever index is still held in memory.
+				// Restores the saved background
+				selectedFon = FonRestart;
 				SelectorFon();
 		}
 
@@ -337,7 +338,7 @@ public class GameController : MonoBehaviour
 		if (newLevel)
 		{
 			// Увеличиваем номер доступного уровня
-			int currentLevel = PlayerPrefs.GetInt("levelToOpen", 1);
+			int currentLevel = PlayerPrefs.GetInt("levelToOpen", 2);
 			currentLevel++;
 			PlayerPrefs.SetInt("levelToOpen", currentLevel);
 			// The star count for the new level starts again from 0.

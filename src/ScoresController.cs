@@ -33,8 +33,8 @@ public class ScoresController : MonoBehaviour {
 	// Метод предназначенный для установки счета игрока
 	public void SetScores(int scores)
 	{
-		// Если игрок набрал 99+ очков, то задаем спрайт со значением 3-х разрядного вида
-		if (scores >= 99)
+		// Если игрок набрал 100+ очков, то задаем спрайт со значением 3-х разрядного вида
+		if (scores >= 100)
 		{
 			FirstLetter.enabled = true;
 			int allscores = scores;
@@ -72,7 +72,7 @@ public class ScoresController : MonoBehaviour {
 	public void SetStars(int stars)
 	{
 		// Same split as SetScores, for example 123 stars gives 1, 2, 3.
-		if (stars >= 99)
+		if (stars >= 100)
 		{
 			FirstStarLetter.enabled = true;
 			int starss = stars;
