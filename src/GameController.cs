@@ -193,6 +193,7 @@ public class GameController : MonoBehaviour
 		int BirdRestart = PlayerPrefs.GetInt("BirdRestart");
 		// Присваиваем её полю Player
 		Player = Ponny[BirdRestart];
+		selected = BirdRestart;
 		// Инициализируем
 		Instantiate(Player); 
 		startSelectedFon = Fon.Length - 1;

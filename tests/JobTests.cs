@@ -23,6 +23,8 @@ public class JobTests : GameTest
 		Assert.Equal(2, PlayerPrefs.GetInt("FonRestart"));
 		Assert.Equal(new[] { "9", "5" }, new[] { Shows("SetRecordTens"), Shows("SetRecordOnes") });
 		Assert.NotNull(Find("fiftyPointsScreen"));
+		Run("click ChooseRight");
+		Assert.Equal("Pony3", Pony.name);
 	}
 
 	[Fact]

@@ -41,7 +41,6 @@ namespace UnityEngine
 			components.Add(transform);
 		}
 
-		public bool activeSelf => active;
 		internal bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 		public Animation animation => GetComponent<Animation>();
 
