@@ -35,7 +35,8 @@ public class StarSpawner : MonoBehaviour {
 	int[] delayMultiply = { 1, 1, 1, 1, 1 };
 	float[] prob = new float[5];
 
-	// The current run: spawn steps, turns missed per pickup, time pickups fallen
+	// The current run: spawn steps, turns missed per pickup, time pickups fallen, and whether the
+	// level may no longer be completed (true outside a run)
 	int step;
 	int[] missed = new int[5];
 	int timesSpawned;
