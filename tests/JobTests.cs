@@ -274,6 +274,8 @@ public class JobTests : GameTest
 		var board = Run("click GoogleRate");
 		Assert.Contains("score 42 reported to LEADERBOARD_ID", board);
 		Assert.Contains("leaderboard LEADERBOARD_ID: Player 42", board);
+		PlayerPrefs.SetInt("Record", 50);
+		Assert.Contains("leaderboard LEADERBOARD_ID: Player 50", Run("click ReadyScreen", "click LeaderboardStart"));
 	}
 
 	[Fact]
