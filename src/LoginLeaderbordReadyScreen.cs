@@ -23,6 +23,19 @@ public class LoginLeaderbordReadyScreen : MonoBehaviour {
 		    if (success == true) 
 			{
 		        Debug.Log("You've successfully logged in");
+
+				// Отправляем отчет в лидерборд, когда вход завершён
+				Social.ReportScore(Scores, leaderbord, reported => 
+				{ 
+					if (reported)
+					{
+						// Показываем UI его значений
+						((PlayGamesPlatform)Social.Active).ShowLeaderboardUI(leaderbord);
+					}
+					else
+					{
+					}
+				});
 		    } 
 			else 
 			{
@@ -32,21 +45,5 @@ public class LoginLeaderbordReadyScreen : MonoBehaviour {
 
 		// Все что далее аналогичн GoogleRate.cs
 		Scores = PlayerPrefs.GetInt("Record");
-
-		// Отправляем отчет в лидерборд
-		if (Social.localUser.authenticated == true)
-		{
-			Social.ReportScore(Scores, leaderbord, success => 
-            { 
-			if (success)
-			{
-				// Показываем UI его значений
-					((PlayGamesPlatform)Social.Active).ShowLeaderboardUI(leaderbord);
-				}
-				else
-				{
-				}
-			});
-		}
 	}
 }

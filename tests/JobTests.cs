@@ -276,6 +276,10 @@ public class JobTests : GameTest
 		Assert.Contains("leaderboard LEADERBOARD_ID: Player 42", board);
 		PlayerPrefs.SetInt("Record", 50);
 		Assert.Contains("leaderboard LEADERBOARD_ID: Player 50", Run("click ReadyScreen", "click LeaderboardStart"));
+
+		// Not signed in yet: the level screen's button signs in, then uploads and shows the board.
+		Menu(("Record", 7));
+		Assert.Contains("leaderboard LEADERBOARD_ID: Player 7", Run("click ReadyScreen", "click LeaderboardStart"));
 	}
 
 	[Fact]

@@ -22,12 +22,13 @@ namespace GooglePlayGames
 			if (!(Social.Active is PlayGamesPlatform)) Social.Active = new PlayGamesPlatform();
 		}
 
-		public void Authenticate(Action<bool> callback)
+		// The sign-in answers in the next frame, as the service answers later.
+		public void Authenticate(Action<bool> callback) => Engine.replies.Add(() =>
 		{
 			authenticated = true;
 			Engine.Print("signed in as Player");
 			callback(true);
-		}
+		});
 
 		public void ReportScore(long score, string board, Action<bool> callback)
 		{
