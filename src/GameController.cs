@@ -559,11 +559,11 @@ public class GameController : MonoBehaviour
 		GameObject ScoreScreen = GameObject.FindGameObjectWithTag("ScoreScreen");
 		ScoreScreen.transform.position = Vector3.zero;
 		ScoreScreen.GetComponent<Animator>().enabled = true;
-		ScoreScreenMenu ScreenScreenMenuScript = ScoreScreen.GetComponent<ScoreScreenMenu>();
+		ScoreScreenMenu ScoreScreenMenuScript = ScoreScreen.GetComponent<ScoreScreenMenu>();
 
 		// И задем счет, заработанный во время игру и рекорд пользователя
-		ScreenScreenMenuScript.SetScores(Scores);
-		ScreenScreenMenuScript.SetRecord(Record);
+		ScoreScreenMenuScript.SetScores(Scores);
+		ScoreScreenMenuScript.SetRecord(Record);
 
 		int oldStarsOpen = PlayerPrefs.GetInt("Stars", 0);
 
@@ -573,7 +573,7 @@ public class GameController : MonoBehaviour
 			// Обновляем запись
 			PlayerPrefs.SetInt("Stars", StarSpawner.starsCollected);
 		}
-		ScreenScreenMenuScript.SetStarsAfterLevel(StarSpawner.starsCollected);
+		ScoreScreenMenuScript.SetStarsAfterLevel(StarSpawner.starsCollected);
 
 		// The reward badge shows if any of the six achievement flags is set.
 		if (rewardCollected || rewardTwoCollected || rewardThirdCollected || rewardFourCollected || rewardFiveCollected || rewardSixCollected) 
@@ -585,8 +585,8 @@ public class GameController : MonoBehaviour
 			rew = false;
 		}
 
-		ScreenScreenMenuScript.SetRewardAfterLevel(rew);
-		ScreenScreenMenuScript.SetNewLevel(sendLevel);
+		ScoreScreenMenuScript.SetRewardAfterLevel(rew);
+		ScoreScreenMenuScript.SetNewLevel(sendLevel);
 
 
 		// Отправляем прогресс полученных достижений
