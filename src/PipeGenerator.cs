@@ -39,16 +39,16 @@ public class PipeGenerator : MonoBehaviour {
 	{
 		// Float Range is inclusive on both ends: for Spread 1 the x lies in [-1, 1], at a fixed
 		// height of 2.5.
-		float es = Random.Range(-Spread, Spread);
+		float x = Random.Range(-Spread, Spread);
 
-		Instantiate(PipePrefab, new Vector3(es, 2.5f, 0f), Quaternion.identity);
+		Instantiate(PipePrefab, new Vector3(x, 2.5f, 0f), Quaternion.identity);
 	}
 
 	void GeneratePipeDied()
 	{
-		float es = Random.Range(-SpreadDead, SpreadDead);
+		float x = Random.Range(-SpreadDead, SpreadDead);
 
-		Instantiate(PipePrefabDead, new Vector3(es, 2.5f, 0f), Quaternion.identity);
+		Instantiate(PipePrefabDead, new Vector3(x, 2.5f, 0f), Quaternion.identity);
 	}
 
 }

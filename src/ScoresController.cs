@@ -75,14 +75,14 @@ public class ScoresController : MonoBehaviour {
 		if (stars >= 100)
 		{
 			FirstStarLetter.enabled = true;
-			int starss = stars;
+			int allstars = stars;
 			int b, c;
-			int a = starss / 100;
-			starss = starss - a * 100;
-			b = starss / 10;
+			int a = allstars / 100;
+			allstars = allstars - a * 100;
+			b = allstars / 10;
 			
-			starss = starss - b * 10;
-			c = starss % 10;
+			allstars = allstars - b * 10;
+			c = allstars % 10;
 			
 			FirstStarLetter.sprite = Numbers[a];
 			SecondStarLetter.sprite = Numbers[b];
