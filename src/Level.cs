@@ -113,7 +113,7 @@ public class Level : MonoBehaviour
 
     void OnClick()
     {
-        if (GameController.canChoseLevel && GameController.canChoseLevel && levelIsOpen)
+        if (GameController.canChoseLevel && levelIsOpen)
         {
             // All of this level's spawn and difficulty settings, plus its number, go to the
             // spawner on every accepted tap.
