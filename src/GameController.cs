@@ -499,8 +499,7 @@ public class GameController : MonoBehaviour
 
 		// Destroy on a missing object is skipped by Unity, so a missing GroundStart does not stop
 		// the start.
-		GameObject groundStart = GameObject.Find("GroundStart");
-		Destroy(groundStart);
+		Destroy(GameObject.Find("GroundStart"));
 		spawner.StartSpawnEverything();
 
 		// Requires exactly the spawned character to carry the Player tag and an Animator.
